@@ -649,6 +649,7 @@ namespace adc_monitor_gui {
         }
 
         private void dataGridView1_SelectionChanged(object sender, EventArgs e) {
+            if (dataGridView1.CurrentRow == null) return;
             int selected_row = dataGridView1.CurrentRow.Index;
             // The count of 8 matches the eight chart series and grid rows.
             for (int i = 0; i < 8; i++) {

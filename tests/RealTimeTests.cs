@@ -1,0 +1,121 @@
+using System;
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Xunit;
+
+namespace adc_monitor_gui.Tests
+{
+    public class RealTimeTests
+    {
+        static readonly ushort[] codes = { 100, 200, 300, 400, 500, 600, 700, 1023 };
+
+        static void AssertEnabled(FormDriver driver, bool connect, bool disconnect, bool start, bool stop, bool loadLog)
+        {
+            Assert.Equal(connect, driver.Get<Button>("buttonConnect").Enabled);
+            Assert.Equal(disconnect, driver.Get<Button>("buttonDisconnect").Enabled);
+            Assert.Equal(start, driver.Get<Button>("buttonStart").Enabled);
+            Assert.Equal(stop, driver.Get<Button>("buttonStop").Enabled);
+            Assert.Equal(loadLog, driver.Get<Button>("buttonLoadLog").Enabled);
+        }
+
+        [Fact]
+        public void RefreshListsTheSystemsSerialPorts()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                ComboBox ports = driver.Get<ComboBox>("comboBoxComList");
+                ports.Items.Clear();
+                ports.Items.Add("/dev/none");
+
+                driver.Click("buttonRefreshPorts");
+
+                Assert.Equal(SerialPort.GetPortNames(), ports.Items.Cast<string>().ToArray());
+            }
+        }
+
+        [Fact]
+        public void ConnectMeasureStopAndDisconnectShowTheBoardsSamples()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                string link = driver.StartBoard(string.Join(" ", codes));
+                driver.Get<TextBox>("textBoxVref").Text = "5";
+                driver.Get<TextBox>("textBoxResolution").Text = "1024";
+                driver.EditCell(2, 3, "2");
+                driver.EditCell(2, 4, "1.5");
+                ComboBox ports = driver.Get<ComboBox>("comboBoxComList");
+
+                ports.Text = "COM";
+                driver.Click("buttonConnect");
+                AssertEnabled(driver, connect: true, disconnect: false, start: false, stop: false, loadLog: true);
+
+                ports.Text = link;
+                driver.Click("buttonConnect");
+                AssertEnabled(driver, connect: false, disconnect: true, start: true, stop: false, loadLog: false);
+
+                driver.Click("buttonStart");
+                AssertEnabled(driver, connect: false, disconnect: false, start: false, stop: true, loadLog: false);
+                Assert.True(driver.Grid.Rows[2].Cells[3].ReadOnly);
+                driver.Pump(700);
+                driver.Click("buttonStop");
+                AssertEnabled(driver, connect: false, disconnect: true, start: true, stop: false, loadLog: false);
+                Assert.False(driver.Grid.Rows[2].Cells[3].ReadOnly);
+
+                for (int i = 0; i < 8; i++)
+                {
+                    double adcVoltage = codes[i] * (5.0 / 1023);
+                    double voltage = i == 2 ? adcVoltage * 2 + 1.5 : adcVoltage * 10;
+                    Assert.Equal(string.Format("0x{0:X4}", codes[i]), driver.Cell(i, 1));
+                    Assert.Equal(string.Format("{0,2:F}", adcVoltage), driver.Cell(i, 2));
+                    Assert.Equal(string.Format("{0,2:F}", voltage), driver.Cell(i, 7));
+                    DataPointCollection points = driver.Chart.Series[i].Points;
+                    Assert.True(points.Count >= 3, "ticks charted: " + points.Count);
+                    Assert.All(points, point => Assert.Equal(voltage, point.YValues[0], 9));
+                }
+                ChartArea area = driver.Chart.ChartAreas[0];
+                Assert.Equal(driver.Chart.Series[0].Points.Last().XValue, area.CursorX.Position);
+
+                driver.Click("buttonDisconnect");
+                AssertEnabled(driver, connect: true, disconnect: false, start: false, stop: false, loadLog: true);
+
+                // Disconnect is disabled now, so no control reaches the handler's "not opened" branch.
+                Assert.Equal(new[] { "COM port not opened" }, driver.AnswerModals(() =>
+                    typeof(Form1).GetMethod("buttonDisconnect_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(driver.Form, new object[] { null, EventArgs.Empty })));
+            }
+        }
+
+        [Fact]
+        public void BadSettingsRefuseTheStartAndABadChecksumStopsTheTimer()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Get<ComboBox>("comboBoxComList").Text = driver.StartBoard(string.Join(" ", codes) + " 12345");
+                driver.Click("buttonConnect");
+                TextBox vref = driver.Get<TextBox>("textBoxVref");
+                Timer timer = driver.Get<Timer>("timerMeasure");
+
+                foreach (string refused in new[] { "", "x" })
+                {
+                    vref.Text = refused;
+                    Assert.Equal(new[] { "Vref or ADC resolution parse error" }, driver.AnswerModals(() => driver.Click("buttonStart")));
+                    Assert.False(timer.Enabled);
+                    AssertEnabled(driver, connect: false, disconnect: true, start: true, stop: false, loadLog: false);
+                    Assert.True(vref.Enabled);
+                }
+
+                vref.Text = "5";
+                Assert.Equal(new[] { "Bad checksum. Timer stopped" }, driver.AnswerModals(() =>
+                {
+                    driver.Click("buttonStart");
+                    driver.Pump(600);
+                }));
+                Assert.False(timer.Enabled);
+                Assert.Equal("0x0000", driver.Cell(0, 1));
+                Assert.Empty(driver.Chart.Series[0].Points);
+            }
+        }
+    }
+}
