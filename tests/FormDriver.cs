@@ -29,6 +29,8 @@ namespace adc_monitor_gui.Tests
         {
             Dir = Path.Combine(Path.GetTempPath(), "adcmon-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
+            // Mono's file dialogs open on the desktop folder and stop with a message where it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             Environment.CurrentDirectory = Dir;
             Open();
         }
@@ -79,10 +81,13 @@ namespace adc_monitor_gui.Tests
             List<string> messages = new List<string>();
             Type boxType = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
             FileDialog[] dialogs = { Get<FileDialog>("saveFileDialog1"), Get<FileDialog>("openFileDialog1") };
+            int ticks = 0;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    // A window still open after 10 s is closed, so a dialog that refuses its answer fails the test.
+                    if (++ticks > 100) foreach (Form stuck in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList()) stuck.Close();
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == boxType).ToList())
                     {
                         messages.Add((string)boxType.GetField("msgbox_text", Private).GetValue(box));
@@ -91,9 +96,12 @@ namespace adc_monitor_gui.Tests
                     foreach (FileDialog dialog in dialogs)
                     {
                         ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog);
-                        if (!name.Visible || name.FindForm() == null || !name.FindForm().Visible) continue;
+                        if (fileName == null || name.FindForm() == null || !name.FindForm().Visible) continue;
                         name.Text = fileName;
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                        fileName = null;
+                        // Clicked after this tick, so the timer still closes a box that the click opens.
+                        Button button = (Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog);
+                        button.BeginInvoke((Action)button.PerformClick);
                     }
                 };
                 timer.Start();
