@@ -623,7 +623,6 @@ namespace adc_monitor_gui {
             // 
             // saveFileDialog1
             // 
-            this.saveFileDialog1.CheckFileExists = true;
             this.saveFileDialog1.DefaultExt = "*.bin";
             this.saveFileDialog1.FileName = "adcmon_logfile";
             this.saveFileDialog1.Filter = "Binary files|*.bin|All files|*.*";
