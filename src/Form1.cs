@@ -309,11 +309,11 @@ namespace adc_monitor_gui {
                         buttonNaviX_fwd.Enabled = true;
                         trackBarNaviX.Enabled = true;
                         // The track bar is 1-based to match the TickCount - 1 indexing used in
-                        // trackBarNaviX_ValueChanged. Minimum and Value are set before Maximum is
-                        // raised, so the value stays inside the range.
+                        // trackBarNaviX_ValueChanged. Maximum is set first, so the ValueChanged
+                        // that setting Value raises already reads inside this log's arrays.
+                        trackBarNaviX.Maximum = (int)(logfile.TotalTicksForRead);
                         trackBarNaviX.Minimum = 1;
                         trackBarNaviX.Value = trackBarNaviX.Minimum;
-                        trackBarNaviX.Maximum = (int)(logfile.TotalTicksForRead);
                         labelNaviX.Enabled = true;
 
                         labelNaviX.Text = String.Format("0 s / {0} s", (logmem_tick_ms[logfile.TotalTicksForRead - 1] * 0.001).ToString());
