@@ -31,9 +31,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Series = new ChartElementCollection<Series>(Invalidate);
         }
 
-        public ChartElementCollection<ChartArea> ChartAreas { get; private set; }
-        public ChartElementCollection<Legend> Legends { get; private set; }
-        public ChartElementCollection<Series> Series { get; private set; }
+        public ChartElementCollection<ChartArea> ChartAreas { get; }
+        public ChartElementCollection<Legend> Legends { get; }
+        public ChartElementCollection<Series> Series { get; }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -105,9 +105,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
             AxisX.Changed = AxisY.Changed = CursorX.Changed = () => Changed();
         }
 
-        public Axis AxisX { get; private set; }
-        public Axis AxisY { get; private set; }
-        public Cursor CursorX { get; private set; }
+        public Axis AxisX { get; }
+        public Axis AxisY { get; }
+        public Cursor CursorX { get; }
         public ElementPosition InnerPlotPosition { get; } = new ElementPosition();
         public ElementPosition Position { get; } = new ElementPosition();
         public Color BackColor { get; set; }
@@ -126,7 +126,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             ScaleView.Changed = () => Changed();
         }
 
-        public AxisScaleView ScaleView { get; private set; }
+        public AxisScaleView ScaleView { get; }
         public LabelStyle LabelStyle { get; } = new LabelStyle();
         public Grid MajorGrid { get; } = new Grid();
         public Grid MinorGrid { get; } = new Grid();
@@ -235,7 +235,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Points = new DataPointCollection(() => Changed());
         }
 
-        public DataPointCollection Points { get; private set; }
+        public DataPointCollection Points { get; }
         public string ChartArea { get; set; }
         public SeriesChartType ChartType { get; set; }
         public string CustomProperties { get; set; }
@@ -258,8 +258,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             YValues = new[] { y };
         }
 
-        public double XValue { get; private set; }
-        public double[] YValues { get; private set; }
+        public double XValue { get; }
+        public double[] YValues { get; }
     }
 
     public class DataPointCollection : Collection<DataPoint>
