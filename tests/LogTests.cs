@@ -10,7 +10,8 @@ namespace adc_monitor_gui.Tests
 {
     public class LogTests
     {
-        static readonly long[] tickMs = { 120, 250, 1370 };
+        // The last tick comes after 2^31 ms, about 35 days.
+        static readonly long[] tickMs = { 120, 250, 3000000000 };
         static readonly ushort[][] tickCodes =
         {
             new ushort[] { 10, 20, 30, 40, 50, 60, 70, 80 },

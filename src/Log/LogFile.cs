@@ -214,8 +214,8 @@ namespace adc_monitor_gui.Log
 
             if (ok)
             {
-                int chksum =                (buf[0])  | (buf[1] << 8)  | (buf[2] << 16) | (buf[3] << 24) | 
-                                            (buf[4])  | (buf[5] << 8)  | (buf[6] << 16) | (buf[7] << 22);
+                long chksum =               (long)buf[0] | ((long)buf[1] << 8) | ((long)buf[2] << 16) | ((long)buf[3] << 24) |
+                                            ((long)buf[4] << 32) | ((long)buf[5] << 40) | ((long)buf[6] << 48) | ((long)buf[7] << 56);
                 int Year =                  (buf[8])  | (buf[9] << 8);
                 int Month =                 (buf[10]);
                 int Day =                   (buf[11]);
@@ -223,8 +223,8 @@ namespace adc_monitor_gui.Log
                 int Minute =                (buf[13]);
                 int Second =                (buf[14]);
                 int Millisecond =           (buf[15]) | (buf[16] << 8);
-                long ms_from_startlong =    (buf[17]) | (buf[18] << 8) | (buf[19] << 16) | (buf[20] << 24) |
-                                            (buf[21]) | (buf[22] << 8) | (buf[23] << 16) | (buf[24] << 22);
+                long ms_from_startlong =    (long)buf[17] | ((long)buf[18] << 8) | ((long)buf[19] << 16) | ((long)buf[20] << 24) |
+                                            ((long)buf[21] << 32) | ((long)buf[22] << 40) | ((long)buf[23] << 48) | ((long)buf[24] << 56);
 
                 long chk = Year + Month + Day + Hour + Minute + Second + Millisecond + ms_from_startlong;
                 // Values are decoded into a temporary array, so the caller's array changes only
