@@ -59,6 +59,14 @@ namespace adc_monitor_gui.Tests
                 driver.Get<TextBox>("textBoxVref").Text = "5";
                 driver.Click("buttonConnect");
                 driver.Get<CheckBox>("checkBoxWrite").Checked = true;
+
+                // Where the temporary log cannot be created, measuring goes on without it.
+                Directory.CreateDirectory("adcmonitor_temp_log.bin");
+                Assert.Equal("Create temporary log file error. Process will be run without file writing",
+                    Assert.Single(driver.AnswerModals(() => driver.Click("buttonStart")).Skip(1)));
+                driver.Click("buttonStop");
+                Directory.Delete("adcmonitor_temp_log.bin");
+
                 driver.Click("buttonStart");
                 driver.Pump(600);
                 string saved = Path.Combine(driver.Dir, "run.bin");

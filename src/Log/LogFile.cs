@@ -137,7 +137,7 @@ namespace adc_monitor_gui.Log
                         break;
                 }
             }
-            catch (IOException ex)
+            catch (Exception ex) when ((ex is IOException) || (ex is UnauthorizedAccessException))
             {
                 MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 if(fs != null)
