@@ -90,7 +90,7 @@ namespace adc_monitor_gui.Log
                                 // refused.
                                 long remain_bytes = (fs.Length - HEADER_SIZE) % TICK_SIZE;
                                 long ticks = (fs.Length - HEADER_SIZE) / TICK_SIZE;
-                                if((ticks > 0) && (remain_bytes == 0)) TotalTicksForRead = ticks;
+                                TotalTicksForRead = ((ticks > 0) && (remain_bytes == 0)) ? ticks : 0;
 
                                 // A header-only log has zero ticks and is refused like a bad
                                 // signature.
