@@ -142,7 +142,12 @@ namespace adc_monitor_gui {
                 readersettings.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(filestream, readersettings);
 
-                UserEditableData data = (UserEditableData)xmlser.Deserialize(reader);
+                // A file that does not parse leaves every field at its default.
+                UserEditableData data = new UserEditableData(adc_value.Length);
+                try {
+                    data = (UserEditableData)xmlser.Deserialize(reader);
+                }
+                catch (InvalidOperationException) { }
                 reader.Close();
                 filestream.Close();
 

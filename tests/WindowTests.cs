@@ -102,6 +102,13 @@ namespace adc_monitor_gui.Tests
                 Assert.Equal("2.5", driver.Cell(5, 3));
                 Assert.Equal("1", driver.Cell(5, 4));
                 Assert.Equal("10", driver.Cell(4, 3));
+
+                // A settings file cut short leaves the defaults.
+                driver.Form.Close();
+                System.IO.File.WriteAllText("adcmonitor_settings.xml", "<UserEditableData><vref>5.5</vref");
+                driver.Open();
+                Assert.Equal("10", driver.Cell(5, 3));
+                Assert.Equal("0", driver.Cell(5, 4));
             }
         }
     }
