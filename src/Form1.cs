@@ -431,7 +431,12 @@ namespace adc_monitor_gui {
             // list.
             if (comboBoxComList.Text.Length > 3) {
                 port = new SerialPort(comboBoxComList.Text, 57600, Parity.None, 8, StopBits.One);
-                port.Open();
+                // A port that is missing or in use leaves IsOpen false for the message below.
+                try {
+                    port.Open();
+                }
+                catch (IOException) { }
+                catch (UnauthorizedAccessException) { }
 
                 if (port.IsOpen) {
                     comboBoxComList.Enabled = false;

@@ -47,8 +47,13 @@ namespace adc_monitor_gui.Tests
                 driver.EditCell(2, 4, "1.5");
                 ComboBox ports = driver.Get<ComboBox>("comboBoxComList");
 
-                ports.Text = "COM";
-                driver.Click("buttonConnect");
+                Assert.Equal(new[] { "COM port open error" }, driver.AnswerModals(() =>
+                {
+                    ports.Text = "COM";
+                    driver.Click("buttonConnect");
+                    ports.Text = System.IO.Path.Combine(driver.Dir, "ttyNone");
+                    driver.Click("buttonConnect");
+                }));
                 AssertEnabled(driver, connect: true, disconnect: false, start: false, stop: false, loadLog: true);
 
                 ports.Text = link;
