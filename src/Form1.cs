@@ -13,6 +13,7 @@ using adc_monitor_gui.Log;
 namespace adc_monitor_gui {
     public partial class Form1 : Form {
         const int timer_step = 50;
+        const int reply_timeout = 1000;
         SerialPort port;
         byte[] recv_buf;
         char[] send_buf;
@@ -344,12 +345,22 @@ namespace adc_monitor_gui {
 
         private void timerMeasure_Tick(object sender, EventArgs e) {
             Array.Clear(recv_buf, 0, recv_buf.Length);
-            port.Write(send_buf, 0, 1);
-
-            // Blocks the UI thread until the whole 20-byte reply has arrived; if the device sends
-            // fewer bytes, the tick never returns and the form stops responding.
-            do { } while (port.BytesToRead < recv_buf.Length);
-            port.Read(recv_buf, 0, recv_buf.Length);
+            // Waits at most reply_timeout ms for the whole 20-byte reply. A shorter reply, or a port
+            // that fails because the device was unplugged, stops the timer.
+            bool replied = false;
+            DateTime reply_deadline = DateTime.Now.AddMilliseconds(reply_timeout);
+            try {
+                port.Write(send_buf, 0, 1);
+                do { } while ((port.BytesToRead < recv_buf.Length) && (DateTime.Now < reply_deadline));
+                if (port.BytesToRead >= recv_buf.Length) replied = (port.Read(recv_buf, 0, recv_buf.Length) == recv_buf.Length);
+            }
+            catch (IOException) { }
+            catch (TimeoutException) { }
+            if (!replied) {
+                StopTimer();
+                MessageBox.Show("No reply. Timer stopped", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
 
             datapack.Clear();
             // Reply layout: bytes 0..3 carry a little-endian 32-bit checksum, bytes 4..19 carry

@@ -116,25 +116,38 @@ namespace adc_monitor_gui.Tests
         /// </summary>
         public string StartBoard(params string[] samples)
         {
-            string link = Path.Combine(Dir, "ttyADC" + boards.Count);
             string file = Path.Combine(Dir, "samples" + boards.Count + ".txt");
             File.WriteAllLines(file, samples);
             string board = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FormDriver).Assembly.CodeBase).LocalPath), "AdcBoard.exe");
+            return StartDevice(string.Format("mono {0} {1}", board, file));
+        }
+
+        /// <summary>
+        /// Starts a command as the device on a pseudo-terminal and returns the path of its link.
+        /// </summary>
+        public string StartDevice(string command)
+        {
+            string link = Path.Combine(Dir, "ttyADC" + boards.Count);
             boards.Add(Process.Start(new ProcessStartInfo("socat",
-                string.Format("pty,raw,echo=0,link={0} \"EXEC:mono {1} {2}\"", link, board, file)) { UseShellExecute = false }));
+                string.Format("pty,raw,echo=0,link={0} \"EXEC:{1}\"", link, command)) { UseShellExecute = false }));
             for (int i = 0; i < 100 && !File.Exists(link); i++) Thread.Sleep(50);
             return link;
+        }
+
+        /// <summary>
+        /// Ends every device, as when its cable is pulled.
+        /// </summary>
+        public void Unplug()
+        {
+            foreach (Process board in boards) if (!board.HasExited) board.Kill();
         }
 
         public void Dispose()
         {
             if (!Form.IsDisposed) Form.Close();
             Form.Dispose();
-            foreach (Process board in boards)
-            {
-                if (!board.HasExited) board.Kill();
-                board.Dispose();
-            }
+            Unplug();
+            foreach (Process board in boards) board.Dispose();
             Environment.CurrentDirectory = Path.GetTempPath();
             Directory.Delete(Dir, true);
         }

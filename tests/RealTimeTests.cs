@@ -93,7 +93,7 @@ namespace adc_monitor_gui.Tests
         }
 
         [Fact]
-        public void BadSettingsRefuseTheStartAndABadChecksumStopsTheTimer()
+        public void BadSettingsRefuseTheStartAndABadShortOrLostReplyStopsTheTimer()
         {
             using (FormDriver driver = new FormDriver())
             {
@@ -120,6 +120,23 @@ namespace adc_monitor_gui.Tests
                 Assert.False(timer.Enabled);
                 Assert.Equal("0x0000", driver.Cell(0, 1));
                 Assert.Empty(driver.Chart.Series[0].Points);
+
+                // A device that echoes one byte, then a board whose cable is pulled while measuring
+                foreach (bool pulled in new[] { false, true })
+                {
+                    driver.Click("buttonStop");
+                    driver.Click("buttonDisconnect");
+                    driver.Get<ComboBox>("comboBoxComList").Text = pulled ? driver.StartBoard(string.Join(" ", codes)) : driver.StartDevice("timeout 5 cat");
+                    driver.Click("buttonConnect");
+                    Assert.Equal(new[] { "No reply. Timer stopped" }, driver.AnswerModals(() =>
+                    {
+                        driver.Click("buttonStart");
+                        driver.Pump(300);
+                        if (pulled) driver.Unplug();
+                        driver.Pump(1700);
+                    }));
+                    Assert.False(timer.Enabled);
+                }
             }
         }
     }
