@@ -185,8 +185,8 @@ namespace adc_monitor_gui {
         void RenewRangeAndAccuracy(int RowIndex) {
             double multiplier = 0, offset = 0;
 
-            double.TryParse(textBoxVref.Text.ToString(), out vref);
-            ushort.TryParse(textBoxResolution.Text.ToString(), out adc_res);
+            double.TryParse(textBoxVref.Text, out vref);
+            ushort.TryParse(textBoxResolution.Text, out adc_res);
 
             // Both cells must be non-null; otherwise the multiplier and offset both stay 0.
             if ((dataGridView1.Rows[RowIndex].Cells[3].Value != null) && (dataGridView1.Rows[RowIndex].Cells[4].Value != null)) {
@@ -285,7 +285,7 @@ namespace adc_monitor_gui {
 
                         progressBarLoad.Visible = true;
                         progressBarLoad.Minimum = 0;
-                        progressBarLoad.Maximum = (int)(logfile.TotalTicksForRead);
+                        progressBarLoad.Maximum = (int)logfile.TotalTicksForRead;
                         progressBarLoad.Value = 0;
 
                         // The arrays are indexed by TickCount - 1, because ReadTick advances
@@ -299,13 +299,13 @@ namespace adc_monitor_gui {
                             logmem_tick_ms[logfile.TickCount - 1] = ms_from_start;
 
                             for (int i = 0; i < adc_value.Length; i++) {
-                                adc_voltage[i] = adc_value[i] * (double)(vref / (adc_res - 1));
+                                adc_voltage[i] = adc_value[i] * (vref / (adc_res - 1));
 
                                 if (multiplier[i] > 0) voltage[i] = adc_voltage[i] * multiplier[i];
                                 else voltage[i] = adc_voltage[i];
                                 if (offset[i] > 0) voltage[i] += offset[i];
 
-                                chart1.Series[i].Points.AddXY((double)(ms_from_start * 0.001), voltage[i]);
+                                chart1.Series[i].Points.AddXY(ms_from_start * 0.001, voltage[i]);
                                 logmem_adc_value[logfile.TickCount - 1, i] = adc_value[i];
                             }
                             progressBarLoad.Value = (int)logfile.TickCount;
@@ -317,7 +317,7 @@ namespace adc_monitor_gui {
                         // The track bar is 1-based to match the TickCount - 1 indexing used in
                         // trackBarNaviX_ValueChanged. Maximum is set first, so the ValueChanged
                         // that setting Value raises already reads inside this log's arrays.
-                        trackBarNaviX.Maximum = (int)(logfile.TotalTicksForRead);
+                        trackBarNaviX.Maximum = (int)logfile.TotalTicksForRead;
                         trackBarNaviX.Minimum = 1;
                         trackBarNaviX.Value = trackBarNaviX.Minimum;
                         labelNaviX.Enabled = true;
@@ -410,7 +410,7 @@ namespace adc_monitor_gui {
                 // Full scale is adc_res - 1 codes, so the top code maps to vref exactly. For
                 // example, with adc_res 1024 and vref 5.0, code 1023 gives 5.0 V and code 512
                 // gives about 2.502 V. adc_res must not be 1, or the divisor is zero.
-                adc_voltage[i] = adc_value[i] * (double)(vref / (adc_res - 1));
+                adc_voltage[i] = adc_value[i] * (vref / (adc_res - 1));
                 
                 // A multiplier of zero or below is treated as "none", so the raw ADC voltage
                 // passes through unchanged. An offset is added only when it is positive, so
@@ -419,7 +419,7 @@ namespace adc_monitor_gui {
                 else voltage[i] = adc_voltage[i];
                 if (offset[i] > 0) voltage[i] += offset[i];
 
-                chart1.Series[i].Points.AddXY((double)(ms_from_start * 0.001), voltage[i]);
+                chart1.Series[i].Points.AddXY(ms_from_start * 0.001, voltage[i]);
             }
 
             for (i = 0; i < dataGridView1.Rows.Count; i++) {
@@ -430,11 +430,11 @@ namespace adc_monitor_gui {
             // Once the time reaches within 2 s of the right edge, the view scrolls to keep the
             // newest point 2 s inside the edge. For example, with a 60 s view at 70 s, the view
             // starts at 12 s.
-            if ((double)(ms_from_start * 0.001) > chart1.ChartAreas[0].AxisX.ScaleView.Size - 2) {
-                chart1.ChartAreas[0].AxisX.ScaleView.Position = (double)(ms_from_start * 0.001 - chart1.ChartAreas[0].AxisX.ScaleView.Size + 2);
+            if (ms_from_start * 0.001 > chart1.ChartAreas[0].AxisX.ScaleView.Size - 2) {
+                chart1.ChartAreas[0].AxisX.ScaleView.Position = ms_from_start * 0.001 - chart1.ChartAreas[0].AxisX.ScaleView.Size + 2;
             }
 
-            chart1.ChartAreas[0].CursorX.Position = (double)(ms_from_start * 0.001);
+            chart1.ChartAreas[0].CursorX.Position = ms_from_start * 0.001;
         }
 
         private void buttonConnect_Click(object sender, EventArgs e) {
@@ -491,8 +491,7 @@ namespace adc_monitor_gui {
                 }
 
                 if ((adc_res > 0) && (vref > 0)) {
-                    int msec = 0;
-                    msec = trackBarTimer.Value * timer_step;
+                    int msec = trackBarTimer.Value * timer_step;
                     if (msec > 0) timerMeasure.Interval = msec;
                     else {
                         timerMeasure.Interval = 100;
@@ -618,14 +617,14 @@ namespace adc_monitor_gui {
         /// Runs only after a log has loaded, because logmem_tick_ms is null until then.
         /// </summary>
         private void trackBarNaviX_ValueChanged(object sender, EventArgs e) {
-            chart1.ChartAreas[0].AxisX.ScaleView.Position = (double)(logmem_tick_ms[trackBarNaviX.Value - 1] * 0.001) - chart1.ChartAreas[0].AxisX.ScaleView.Size / 2;
+            chart1.ChartAreas[0].AxisX.ScaleView.Position = logmem_tick_ms[trackBarNaviX.Value - 1] * 0.001 - chart1.ChartAreas[0].AxisX.ScaleView.Size / 2;
             labelNaviX.Text = String.Format("{0} s / {1} s", (logmem_tick_ms[trackBarNaviX.Value - 1] * 0.001).ToString(), (logmem_tick_ms[trackBarNaviX.Maximum - 1] * 0.001).ToString());
             chart1.ChartAreas[0].CursorX.Position = chart1.ChartAreas[0].AxisX.ScaleView.Position + chart1.ChartAreas[0].AxisX.ScaleView.Size / 2;
 
             for (int i = 0; i < adc_value.Length; i++) adc_value[i] = logmem_adc_value[(trackBarNaviX.Value - 1), i];
 
             for (int i = 0; i < adc_value.Length; i++) {
-                adc_voltage[i] = adc_value[i] * (double)(vref / (adc_res - 1));
+                adc_voltage[i] = adc_value[i] * (vref / (adc_res - 1));
 
                 if (multiplier[i] > 0) voltage[i] = adc_voltage[i] * multiplier[i];
                 else voltage[i] = adc_voltage[i];

@@ -81,9 +81,8 @@ namespace adc_monitor_gui.Log
                             {
                                 byte[] buf = new byte[HEADER_SIZE];
                                 fs.Read(buf, 0, HEADER_SIZE);
-                                int signature = 0, version = 0;
-                                signature = (buf[3] << 24) | (buf[2] << 16) | (buf[1] << 8) | buf[0];
-                                version = (buf[7] << 24) | (buf[6] << 16) | (buf[5] << 8) | buf[4];
+                                int signature = (buf[3] << 24) | (buf[2] << 16) | (buf[1] << 8) | buf[0];
+                                int version = (buf[7] << 24) | (buf[6] << 16) | (buf[5] << 8) | buf[4];
 
                                 // A file of 40 + 3*41 = 163 bytes gives 3 ticks with remainder 0.
                                 // Any partial tick leaves the remainder non-zero, and the file is
@@ -153,10 +152,9 @@ namespace adc_monitor_gui.Log
         public bool WriteTick(TickDate time, long ms_from_start, UInt16[] adc_value)
         {
             bool ok = true;
-            long chksum = 0;
             // The checksum is a plain sum of every field and channel value. For example, date
             // fields and ms_from_start summing to 100, with channels 5 and 7, give 112.
-            chksum = time.Year + time.Month + time.Day + time.Hour + time.Minute + time.Second + time.Millisecond + ms_from_start;
+            long chksum = time.Year + time.Month + time.Day + time.Hour + time.Minute + time.Second + time.Millisecond + ms_from_start;
             for (int ch = 0; ch < adc_value.Length; ch++) chksum += adc_value[ch];
 
             byte[] buf = new byte[TICK_SIZE];
