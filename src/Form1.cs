@@ -61,41 +61,41 @@ namespace adc_monitor_gui {
             // from the designer.
             trackBarTimer_ValueChanged(null, null);
             chart1.ChartAreas[0].AxisX.Title = String.Format("Time ({0} s/div)", chart1.ChartAreas[0].AxisX.Interval);
-            dataGridView1.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridView1.Columns[(int)ColumnIndex.Channel].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             for (int i = 0; i < adc_value.Length; i++) {
                 dataGridView1.Rows.Add();
 
                 dataGridView1.Rows[i].Height = 16;
 
-                dataGridView1.Rows[i].Cells[0].Value = String.Format("ADC{0}", i);
-                dataGridView1.Rows[i].Cells[0].Style.BackColor = Color.LightSteelBlue;
-                dataGridView1.Rows[i].Cells[0].ReadOnly = true;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Channel].Value = String.Format("ADC{0}", i);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Channel].Style.BackColor = Color.LightSteelBlue;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Channel].ReadOnly = true;
 
-                dataGridView1.Rows[i].Cells[1].Value = "0x0000";
-                dataGridView1.Rows[i].Cells[1].Style.BackColor = Color.LightGray;
-                dataGridView1.Rows[i].Cells[1].ReadOnly = true;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcValue].Value = "0x0000";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcValue].Style.BackColor = Color.LightGray;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcValue].ReadOnly = true;
 
-                dataGridView1.Rows[i].Cells[2].Value = "0";
-                dataGridView1.Rows[i].Cells[2].Style.BackColor = Color.LightGray;
-                dataGridView1.Rows[i].Cells[2].ReadOnly = true;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcVoltage].Value = "0";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcVoltage].Style.BackColor = Color.LightGray;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcVoltage].ReadOnly = true;
 
-                dataGridView1.Rows[i].Cells[3].Value = "10";
-                dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.White;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Value = "10";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Style.BackColor = Color.White;
 
-                dataGridView1.Rows[i].Cells[4].Value = "0";
-                dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.White;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Value = "0";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Style.BackColor = Color.White;
 
-                dataGridView1.Rows[i].Cells[5].Value = "0";
-                dataGridView1.Rows[i].Cells[5].Style.BackColor = Color.LightGray;
-                dataGridView1.Rows[i].Cells[5].ReadOnly = true;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Range].Value = "0";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Range].Style.BackColor = Color.LightGray;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Range].ReadOnly = true;
 
-                dataGridView1.Rows[i].Cells[6].Value = "0";
-                dataGridView1.Rows[i].Cells[6].Style.BackColor = Color.LightGray;
-                dataGridView1.Rows[i].Cells[6].ReadOnly = true;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Accuracy].Value = "0";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Accuracy].Style.BackColor = Color.LightGray;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Accuracy].ReadOnly = true;
 
-                dataGridView1.Rows[i].Cells[7].Value = "0";
-                dataGridView1.Rows[i].Cells[7].Style.BackColor = Color.LightSteelBlue;
-                dataGridView1.Rows[i].Cells[7].ReadOnly = true;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Voltage].Value = "0";
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Voltage].Style.BackColor = Color.LightSteelBlue;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Voltage].ReadOnly = true;
 
                 dataGridView1.Rows[i].Resizable = DataGridViewTriState.False;
             }
@@ -121,8 +121,8 @@ namespace adc_monitor_gui {
             if (textBoxVref.Text.Length > 0) data.vref = textBoxVref.Text;
 
             for (int i = 0; i < adc_value.Length; i++) {
-                if (dataGridView1.Rows[i].Cells[3].Value != null) data.mul[i] = dataGridView1.Rows[i].Cells[3].Value.ToString();
-                if (dataGridView1.Rows[i].Cells[4].Value != null) data.offset[i] = dataGridView1.Rows[i].Cells[4].Value.ToString();
+                if (dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Value != null) data.mul[i] = dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Value.ToString();
+                if (dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Value != null) data.offset[i] = dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Value.ToString();
             }
 
             XmlSerializer xmlser = new XmlSerializer(typeof(UserEditableData));
@@ -163,8 +163,8 @@ namespace adc_monitor_gui {
                 // Stops at the shortest of the two arrays and the grid, so a settings file with
                 // fewer or more channels still loads.
                 for (int i = 0; (i < data.mul.Length) && (i < data.offset.Length) && (i < dataGridView1.RowCount); i++) {
-                    if (data.mul[i] != null) dataGridView1.Rows[i].Cells[3].Value = data.mul[i];
-                    if (data.offset[i] != null) dataGridView1.Rows[i].Cells[4].Value = data.offset[i];
+                    if (data.mul[i] != null) dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Value = data.mul[i];
+                    if (data.offset[i] != null) dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Value = data.offset[i];
                 }
             }
         }
@@ -189,16 +189,16 @@ namespace adc_monitor_gui {
             ushort.TryParse(textBoxResolution.Text, out adc_res);
 
             // Both cells must be non-null; otherwise the multiplier and offset both stay 0.
-            if ((dataGridView1.Rows[RowIndex].Cells[3].Value != null) && (dataGridView1.Rows[RowIndex].Cells[4].Value != null)) {
-                double.TryParse(dataGridView1.Rows[RowIndex].Cells[3].Value.ToString(), out multiplier);
-                double.TryParse(dataGridView1.Rows[RowIndex].Cells[4].Value.ToString(), out offset);
+            if ((dataGridView1.Rows[RowIndex].Cells[(int)ColumnIndex.Multiplier].Value != null) && (dataGridView1.Rows[RowIndex].Cells[(int)ColumnIndex.Offset].Value != null)) {
+                double.TryParse(dataGridView1.Rows[RowIndex].Cells[(int)ColumnIndex.Multiplier].Value.ToString(), out multiplier);
+                double.TryParse(dataGridView1.Rows[RowIndex].Cells[(int)ColumnIndex.Offset].Value.ToString(), out offset);
             }
 
             // For example, with vref 5, multiplier 10 and offset 0, the range shows "0 .. 50" and
             // the accuracy is 50 / 1024 = 0.04883. Unlike the sampling path, this formula divides
             // by adc_res, not adc_res - 1.
-            dataGridView1.Rows[RowIndex].Cells[5].Value = String.Format("{0} .. {1}", offset, offset + vref * multiplier);
-            dataGridView1.Rows[RowIndex].Cells[6].Value = Math.Round((vref * multiplier) / adc_res, 5);
+            dataGridView1.Rows[RowIndex].Cells[(int)ColumnIndex.Range].Value = String.Format("{0} .. {1}", offset, offset + vref * multiplier);
+            dataGridView1.Rows[RowIndex].Cells[(int)ColumnIndex.Accuracy].Value = Math.Round((vref * multiplier) / adc_res, 5);
         }
 
         void ChartClear() {
@@ -224,23 +224,23 @@ namespace adc_monitor_gui {
             Array.Clear(multiplier, 0, multiplier.Length);
             Array.Clear(offset, 0, offset.Length);
             for (int i = 0; (i < multiplier.Length) && (i < offset.Length); i++) {
-                double.TryParse(dataGridView1.Rows[i].Cells[3].Value.ToString(), out multiplier[i]);
-                double.TryParse(dataGridView1.Rows[i].Cells[4].Value.ToString(), out offset[i]);
+                double.TryParse(dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Value.ToString(), out multiplier[i]);
+                double.TryParse(dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Value.ToString(), out offset[i]);
             }
         }
 
         void LockMulsAndOffsets(bool toLock) {
             for (int i = 0; i < dataGridView1.Rows.Count; i++) {
-                dataGridView1.Rows[i].Cells[3].ReadOnly = toLock;
-                dataGridView1.Rows[i].Cells[4].ReadOnly = toLock;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].ReadOnly = toLock;
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].ReadOnly = toLock;
 
                 if (toLock) {
-                    dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.LightGray;
-                    dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.LightGray;
+                    dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Style.BackColor = Color.LightGray;
+                    dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Style.BackColor = Color.LightGray;
                 }
                 else {
-                    dataGridView1.Rows[i].Cells[3].Style.BackColor = Color.White;
-                    dataGridView1.Rows[i].Cells[4].Style.BackColor = Color.White;
+                    dataGridView1.Rows[i].Cells[(int)ColumnIndex.Multiplier].Style.BackColor = Color.White;
+                    dataGridView1.Rows[i].Cells[(int)ColumnIndex.Offset].Style.BackColor = Color.White;
                 }
             }
         }
@@ -423,9 +423,9 @@ namespace adc_monitor_gui {
             }
 
             for (i = 0; i < dataGridView1.Rows.Count; i++) {
-                dataGridView1.Rows[i].Cells[1].Value = String.Format("0x{0:X4}", adc_value[i]);
-                dataGridView1.Rows[i].Cells[2].Value = String.Format("{0,2:F}", adc_voltage[i]);
-                dataGridView1.Rows[i].Cells[7].Value = String.Format("{0,2:F}", voltage[i]);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcValue].Value = String.Format("0x{0:X4}", adc_value[i]);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcVoltage].Value = String.Format("{0,2:F}", adc_voltage[i]);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Voltage].Value = String.Format("{0,2:F}", voltage[i]);
             }
             // Once the time reaches within 2 s of the right edge, the view scrolls to keep the
             // newest point 2 s inside the edge. For example, with a 60 s view at 70 s, the view
@@ -632,9 +632,9 @@ namespace adc_monitor_gui {
             }
 
             for (int i = 0; i < dataGridView1.Rows.Count; i++) {
-                dataGridView1.Rows[i].Cells[1].Value = String.Format("0x{0:X4}", adc_value[i]);
-                dataGridView1.Rows[i].Cells[2].Value = String.Format("{0,2:F}", adc_voltage[i]);
-                dataGridView1.Rows[i].Cells[7].Value = String.Format("{0,2:F}", voltage[i]);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcValue].Value = String.Format("0x{0:X4}", adc_value[i]);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.AdcVoltage].Value = String.Format("{0,2:F}", adc_voltage[i]);
+                dataGridView1.Rows[i].Cells[(int)ColumnIndex.Voltage].Value = String.Format("{0,2:F}", voltage[i]);
             }
         }
 
@@ -741,7 +741,7 @@ namespace adc_monitor_gui {
         }
 
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
-            if ((e.ColumnIndex == 3) || (e.ColumnIndex == 4)) RenewRangeAndAccuracy(e.RowIndex);
+            if ((e.ColumnIndex == (int)ColumnIndex.Multiplier) || (e.ColumnIndex == (int)ColumnIndex.Offset)) RenewRangeAndAccuracy(e.RowIndex);
         }
 
         private void textBoxResolution_TextChanged(object sender, EventArgs e) {
