@@ -46,7 +46,7 @@ namespace adc_monitor_gui.Tests
 
         public DataGridView Grid => Get<DataGridView>("dataGridView1");
         public Chart Chart => Get<Chart>("chart1");
-        public string Cell(int row, int column) => Convert.ToString(Grid.Rows[row].Cells[column].Value);
+        public string Cell(int row, ColumnIndex column) => Convert.ToString(Grid.Rows[row].Cells[(int)column].Value);
 
         public void Click(string button) => Get<Button>(button).PerformClick();
 
@@ -63,9 +63,9 @@ namespace adc_monitor_gui.Tests
         /// <summary>
         /// Types text into a grid cell and ends the edit, as the user does.
         /// </summary>
-        public void EditCell(int row, int column, string text)
+        public void EditCell(int row, ColumnIndex column, string text)
         {
-            Grid.CurrentCell = Grid.Rows[row].Cells[column];
+            Grid.CurrentCell = Grid.Rows[row].Cells[(int)column];
             Grid.BeginEdit(true);
             Grid.EditingControl.Text = text;
             Grid.EndEdit();

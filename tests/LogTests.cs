@@ -32,8 +32,8 @@ namespace adc_monitor_gui.Tests
         {
             FormDriver driver = new FormDriver();
             driver.Get<TextBox>("textBoxVref").Text = "5";
-            driver.EditCell(1, 3, "3");
-            driver.EditCell(1, 4, "2");
+            driver.EditCell(1, ColumnIndex.Multiplier, "3");
+            driver.EditCell(1, ColumnIndex.Offset, "2");
             string file = WriteLog("three.bin");
             Assert.Empty(driver.AnswerModals(() => driver.Click("buttonLoadLog"), file));
             return driver;
@@ -45,8 +45,8 @@ namespace adc_monitor_gui.Tests
             Assert.Equal(tickMs[t] * 0.001, driver.Chart.ChartAreas[0].CursorX.Position, 9);
             for (int i = 0; i < 8; i++)
             {
-                Assert.Equal(string.Format("0x{0:X4}", tickCodes[t][i]), driver.Cell(i, 1));
-                Assert.Equal(string.Format("{0,2:F}", tickCodes[t][i] * (5.0 / 1023)), driver.Cell(i, 2));
+                Assert.Equal(string.Format("0x{0:X4}", tickCodes[t][i]), driver.Cell(i, ColumnIndex.AdcValue));
+                Assert.Equal(string.Format("{0,2:F}", tickCodes[t][i] * (5.0 / 1023)), driver.Cell(i, ColumnIndex.AdcVoltage));
             }
         }
 
@@ -106,12 +106,12 @@ namespace adc_monitor_gui.Tests
                 Assert.True(navigation.Enabled && driver.Get<Button>("buttonNaviX_fwd").Enabled && driver.Get<Button>("buttonNaviX_back").Enabled);
                 Assert.True(driver.Get<Button>("buttonCloseLog").Enabled);
                 Assert.False(driver.Get<Button>("buttonLoadLog").Enabled || driver.Get<Button>("buttonConnect").Enabled);
-                Assert.True(driver.Grid.Rows[1].Cells[3].ReadOnly);
+                Assert.True(driver.Grid.Rows[1].Cells[(int)ColumnIndex.Multiplier].ReadOnly);
                 AssertShowsTick(driver, 0);
 
                 driver.Click("buttonNaviX_fwd");
                 AssertShowsTick(driver, 1);
-                Assert.Equal(string.Format("{0,2:F}", 1023 * (5.0 / 1023) * 3 + 2), driver.Cell(1, 7));
+                Assert.Equal(string.Format("{0,2:F}", 1023 * (5.0 / 1023) * 3 + 2), driver.Cell(1, ColumnIndex.Voltage));
                 driver.Click("buttonNaviX_back");
                 driver.Click("buttonNaviX_back");
                 AssertShowsTick(driver, 0);
@@ -134,7 +134,7 @@ namespace adc_monitor_gui.Tests
                 Assert.False(driver.Get<Button>("buttonCloseLog").Enabled || driver.Get<TrackBar>("trackBarNaviX").Enabled);
                 Assert.False(driver.Get<Button>("buttonNaviX_fwd").Enabled || driver.Get<Button>("buttonNaviX_back").Enabled);
                 Assert.True(driver.Get<TextBox>("textBoxVref").Enabled);
-                Assert.False(driver.Grid.Rows[1].Cells[3].ReadOnly);
+                Assert.False(driver.Grid.Rows[1].Cells[(int)ColumnIndex.Multiplier].ReadOnly);
             }
         }
 

@@ -43,8 +43,8 @@ namespace adc_monitor_gui.Tests
                 string link = driver.StartBoard(string.Join(" ", codes));
                 driver.Get<TextBox>("textBoxVref").Text = "5";
                 driver.Get<TextBox>("textBoxResolution").Text = "1024";
-                driver.EditCell(2, 3, "2");
-                driver.EditCell(2, 4, "1.5");
+                driver.EditCell(2, ColumnIndex.Multiplier, "2");
+                driver.EditCell(2, ColumnIndex.Offset, "1.5");
                 ComboBox ports = driver.Get<ComboBox>("comboBoxComList");
 
                 Assert.Equal(new[] { "COM port open error" }, driver.AnswerModals(() =>
@@ -62,19 +62,19 @@ namespace adc_monitor_gui.Tests
 
                 driver.Click("buttonStart");
                 AssertEnabled(driver, connect: false, disconnect: false, start: false, stop: true, loadLog: false);
-                Assert.True(driver.Grid.Rows[2].Cells[3].ReadOnly);
+                Assert.True(driver.Grid.Rows[2].Cells[(int)ColumnIndex.Multiplier].ReadOnly);
                 driver.Pump(700);
                 driver.Click("buttonStop");
                 AssertEnabled(driver, connect: false, disconnect: true, start: true, stop: false, loadLog: false);
-                Assert.False(driver.Grid.Rows[2].Cells[3].ReadOnly);
+                Assert.False(driver.Grid.Rows[2].Cells[(int)ColumnIndex.Multiplier].ReadOnly);
 
                 for (int i = 0; i < 8; i++)
                 {
                     double adcVoltage = codes[i] * (5.0 / 1023);
                     double voltage = i == 2 ? adcVoltage * 2 + 1.5 : adcVoltage * 10;
-                    Assert.Equal(string.Format("0x{0:X4}", codes[i]), driver.Cell(i, 1));
-                    Assert.Equal(string.Format("{0,2:F}", adcVoltage), driver.Cell(i, 2));
-                    Assert.Equal(string.Format("{0,2:F}", voltage), driver.Cell(i, 7));
+                    Assert.Equal(string.Format("0x{0:X4}", codes[i]), driver.Cell(i, ColumnIndex.AdcValue));
+                    Assert.Equal(string.Format("{0,2:F}", adcVoltage), driver.Cell(i, ColumnIndex.AdcVoltage));
+                    Assert.Equal(string.Format("{0,2:F}", voltage), driver.Cell(i, ColumnIndex.Voltage));
                     DataPointCollection points = driver.Chart.Series[i].Points;
                     Assert.True(points.Count >= 3, "ticks charted: " + points.Count);
                     Assert.All(points, point => Assert.Equal(voltage, point.YValues[0], 9));
@@ -118,7 +118,7 @@ namespace adc_monitor_gui.Tests
                     driver.Pump(600);
                 }));
                 Assert.False(timer.Enabled);
-                Assert.Equal("0x0000", driver.Cell(0, 1));
+                Assert.Equal("0x0000", driver.Cell(0, ColumnIndex.AdcValue));
                 Assert.Empty(driver.Chart.Series[0].Points);
 
                 // A device that echoes one byte, then a board whose cable is pulled while measuring

@@ -22,11 +22,11 @@ namespace adc_monitor_gui.Tests
                 Assert.Equal(8, driver.Grid.Rows.Count);
                 for (int i = 0; i < 8; i++)
                 {
-                    Assert.Equal("ADC" + i, driver.Cell(i, 0));
-                    Assert.Equal("10", driver.Cell(i, 3));
-                    Assert.Equal("0", driver.Cell(i, 4));
-                    Assert.Equal(Range(0, vref * 10), driver.Cell(i, 5));
-                    Assert.Equal(Accuracy(vref * 10, resolution), driver.Cell(i, 6));
+                    Assert.Equal("ADC" + i, driver.Cell(i, ColumnIndex.Channel));
+                    Assert.Equal("10", driver.Cell(i, ColumnIndex.Multiplier));
+                    Assert.Equal("0", driver.Cell(i, ColumnIndex.Offset));
+                    Assert.Equal(Range(0, vref * 10), driver.Cell(i, ColumnIndex.Range));
+                    Assert.Equal(Accuracy(vref * 10, resolution), driver.Cell(i, ColumnIndex.Accuracy));
                 }
             }
         }
@@ -38,16 +38,16 @@ namespace adc_monitor_gui.Tests
             {
                 driver.Get<TextBox>("textBoxVref").Text = "4";
                 driver.Get<TextBox>("textBoxResolution").Text = "2048";
-                Assert.Equal(Range(0, 40), driver.Cell(0, 5));
-                Assert.Equal(Accuracy(40, 2048), driver.Cell(7, 6));
+                Assert.Equal(Range(0, 40), driver.Cell(0, ColumnIndex.Range));
+                Assert.Equal(Accuracy(40, 2048), driver.Cell(7, ColumnIndex.Accuracy));
 
-                driver.EditCell(2, 3, "2");
-                Assert.Equal(Range(0, 8), driver.Cell(2, 5));
-                Assert.Equal(Accuracy(8, 2048), driver.Cell(2, 6));
+                driver.EditCell(2, ColumnIndex.Multiplier, "2");
+                Assert.Equal(Range(0, 8), driver.Cell(2, ColumnIndex.Range));
+                Assert.Equal(Accuracy(8, 2048), driver.Cell(2, ColumnIndex.Accuracy));
 
-                driver.EditCell(2, 4, "1");
-                Assert.Equal(Range(1, 8), driver.Cell(2, 5));
-                Assert.Equal(Range(0, 40), driver.Cell(1, 5));
+                driver.EditCell(2, ColumnIndex.Offset, "1");
+                Assert.Equal(Range(1, 8), driver.Cell(2, ColumnIndex.Range));
+                Assert.Equal(Range(0, 40), driver.Cell(1, ColumnIndex.Range));
             }
         }
 
@@ -80,7 +80,7 @@ namespace adc_monitor_gui.Tests
                 driver.Get<TrackBar>("trackBarTimer").Value = 4;
                 Assert.Equal("Timer period = 200 ms", driver.Get<Label>("labelPeriod").Text);
 
-                driver.Grid.CurrentCell = driver.Grid.Rows[3].Cells[0];
+                driver.Grid.CurrentCell = driver.Grid.Rows[3].Cells[(int)ColumnIndex.Channel];
                 for (int i = 0; i < 8; i++) Assert.Equal(i == 3 ? 5 : 1, driver.Chart.Series[i].BorderWidth);
             }
         }
@@ -92,23 +92,23 @@ namespace adc_monitor_gui.Tests
             {
                 driver.Get<TextBox>("textBoxVref").Text = "3.3";
                 driver.Get<TextBox>("textBoxResolution").Text = "4096";
-                driver.EditCell(5, 3, "2.5");
-                driver.EditCell(5, 4, "1");
+                driver.EditCell(5, ColumnIndex.Multiplier, "2.5");
+                driver.EditCell(5, ColumnIndex.Offset, "1");
                 driver.Form.Close();
 
                 driver.Open();
                 Assert.Equal("3.3", driver.Get<TextBox>("textBoxVref").Text);
                 Assert.Equal("4096", driver.Get<TextBox>("textBoxResolution").Text);
-                Assert.Equal("2.5", driver.Cell(5, 3));
-                Assert.Equal("1", driver.Cell(5, 4));
-                Assert.Equal("10", driver.Cell(4, 3));
+                Assert.Equal("2.5", driver.Cell(5, ColumnIndex.Multiplier));
+                Assert.Equal("1", driver.Cell(5, ColumnIndex.Offset));
+                Assert.Equal("10", driver.Cell(4, ColumnIndex.Multiplier));
 
                 // A settings file cut short leaves the defaults.
                 driver.Form.Close();
                 System.IO.File.WriteAllText("adcmonitor_settings.xml", "<UserEditableData><vref>5.5</vref");
                 driver.Open();
-                Assert.Equal("10", driver.Cell(5, 3));
-                Assert.Equal("0", driver.Cell(5, 4));
+                Assert.Equal("10", driver.Cell(5, ColumnIndex.Multiplier));
+                Assert.Equal("0", driver.Cell(5, ColumnIndex.Offset));
             }
         }
     }
